@@ -55,16 +55,16 @@ namespace SignedPicture
             Assert.Equal(255, l.AlphaBlend);
         }
 
-        [Theory]
-        [InlineData("mscorlib")]
-        [InlineData("System.Drawing")]
-        public void LoadRefusesTypesTheBinderDoesNotAllow(string assembly)
+        [Fact]
+        public void LoadRefusesTypesTheBinderDoesNotAllow()
         {
-            string dir = NewFolder();
-            object o = assembly == "mscorlib" ? (object)new ArrayList() : new Point(1, 2);
-            using (FileStream fs = File.Create(dir + "pss.s"))
-                new BinaryFormatter().Serialize(fs, o);
-            Assert.Throws<SerializationException>(() => SPs.Load(dir));
+            foreach (object o in new object[] { new ArrayList(), new Point(1, 2) })
+            {
+                string dir = NewFolder();
+                using (FileStream fs = File.Create(dir + "pss.s"))
+                    new BinaryFormatter().Serialize(fs, o);
+                Assert.Throws<SerializationException>(() => SPs.Load(dir));
+            }
         }
     }
 }
