@@ -23,20 +23,20 @@ namespace SignedPicture
         {
             if (File.Exists(path + "pss.s"))
                 File.Delete(path + "pss.s");
-            IFormatter f = new BinaryFormatter();
-            FileStream dfs = new FileStream(path + "pss.s", FileMode.CreateNew);
-            f.Serialize(dfs, SPSettings);
-            dfs.Close();
+            IFormatter formatter = new BinaryFormatter();
+            FileStream stream = new FileStream(path + "pss.s", FileMode.CreateNew);
+            formatter.Serialize(stream, SPSettings);
+            stream.Close();
         }
         public static SPs Load(string path)
         { 
             if (File.Exists(path + "pss.s"))
             {
-                IFormatter f = new BinaryFormatter();
-                f.Binder = new SettingsBinder();
-                FileStream dfs = new FileStream(path + "pss.s", FileMode.Open);
-                SPs s = (SPs)f.Deserialize(dfs);
-                dfs.Close();
+                IFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SettingsBinder();
+                FileStream stream = new FileStream(path + "pss.s", FileMode.Open);
+                SPs s = (SPs)formatter.Deserialize(stream);
+                stream.Close();
                 return s;
             }
             return new SPs();
