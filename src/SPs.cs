@@ -18,7 +18,7 @@ namespace SignedPicture
         LocationSelector.Position p;
         Size sz = new Size(0, 0);
         float fsz = 10;
-        decimal alpahblend = new decimal(255);
+        decimal alpahblend = 255m;
         public static void Save (SPs SPSettings, string path)
         {
             if (File.Exists(path + "pss.s"))
